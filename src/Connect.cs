@@ -45,6 +45,28 @@ namespace ConnectionButtons
 		}
 
 
+		/// <summary>Implements the OnConnection method of the IDTExtensibility2 interface. Receives notification that the Add-in is being loaded.</summary>
+		/// <param term='application'>Root object of the host application.</param>
+		/// <param term='connectMode'>Describes how the Add-in is being loaded.</param>
+		/// <param term='addInInst'>Object representing this Add-in.</param>
+		/// <seealso class='IDTExtensibility2' />
+		public void OnConnection(object application, ext_ConnectMode connectMode, object addInInst, ref System.Array custom)
+		{
+			applicationObject = (DTE2)application;
+			addInInstance = (AddIn)addInInst;
+			connectionButtonsConfig = ConnectionButtonsConfig.Load();
+			if (connectMode == ext_ConnectMode.ext_cm_Startup || connectMode == ext_ConnectMode.ext_cm_AfterStartup)
+			{
+				Commands2 commands = (Commands2)applicationObject.Commands;
+				CommandBar menuBarCommandBar = ((CommandBars)applicationObject.CommandBars)["MenuBar"];
+				CommandBarPopup toolsPopup = (CommandBarPopup)menuBarCommandBar.Controls["Tools"];
+				CommandBar connectionButtonsMenu = (CommandBar)commands.AddCommandBar("Connection Buttons", vsCommandBarType.vsCommandBarTypeMenu, menuBarCommandBar, menuBarCommandBar.Controls.Count + 1);
+				AddButtons(connectionButtonsMenu, commands);
+				AddResetButton(toolsPopup, commands);
+				AddConfigButton(toolsPopup, commands);
+			}
+		}
+
         private void AddResetButton(CommandBarPopup toolsPopup,Commands2 commands)
         {
             try 
@@ -283,7 +305,7 @@ namespace ConnectionButtons
 
         private string GetConnStringFromConfig(int buttonIndex)
         {
-            if (connectionButtonsConfig.WindowsAuth1)
+            if (connectionButtonsConfig.GetWindowsAuth(buttonIndex))
             {
                 return "Data Source=" + connectionButtonsConfig.GetDataSource(buttonIndex) +
                     ";Initial Catalog=" + connectionButtonsConfig.GetInitialCatalog(buttonIndex) +
