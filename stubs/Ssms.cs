@@ -131,7 +131,7 @@ namespace SsmsStandIn
 
         public object get_CommandBars() { return Stand.For<CommandBars>(this); }
 
-        public CommandBar get_Item(object name) { return Stand.For<CommandBar>(MenuBar); }
+        public CommandBar get_Item(object name) { return Stand.For<CommandBar>(new[] { MenuBar }.First(b => b.Name == (string)name)); }
 
         public Commands get_Commands() { return Stand.For<Commands2>(this); }
 

@@ -82,8 +82,8 @@ public class ConnectionButtonsTests
             new object[] { ci.ServerName, ci.AdvancedOptions["DATABASE"], ci.UserName, ci.Password, ci.AuthenticationType, ci.AdvancedOptions["CONNECTION_TIMEOUT"],
                 ci.AdvancedOptions["EXEC_TIMEOUT"], ci.AdvancedOptions["PACKET_SIZE"], ci.AdvancedOptions["ENCRYPT_CONNECTION"], ci.AdvancedOptions["PROTOCOL"], ci.AdvancedOptions["Flavour"] });
 
-        ci = Connect.GetUIConnectionInfoFromConnectionString("User ID=u;Trusted_Connection=true;Use Encryption for Data=no;Net=none", new SqlServerType());
-        Assert.Equal(new object[] { 0, "False", null }, new object[] { ci.AuthenticationType, ci.AdvancedOptions["ENCRYPT_CONNECTION"], ci.AdvancedOptions["PROTOCOL"] });
+        ci = Connect.GetUIConnectionInfoFromConnectionString("User ID=u;Trusted_Connection=true;Application Name=app;Use Encryption for Data=no;Net=none", new SqlServerType());
+        Assert.Equal(new object[] { 0, "app", "False", null }, new object[] { ci.AuthenticationType, ci.ApplicationName, ci.AdvancedOptions["ENCRYPT_CONNECTION"], ci.AdvancedOptions["PROTOCOL"] });
 
         Assert.Throws<ArgumentOutOfRangeException>(() => Connect.GetUIConnectionInfoFromConnectionString("Packet Size=-1", new SqlServerType()));
     }
