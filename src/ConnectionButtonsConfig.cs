@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml.Serialization;
 
 namespace ConnectionButtons
@@ -66,12 +68,19 @@ namespace ConnectionButtons
         public Color GetColor(int buttonIndex) { return Color.FromArgb(Buttons[buttonIndex - 1].Color); }
     }
 
-    /// <summary>One button's connection; Color is an ARGB value.</summary>
+    /// <summary>One button's connection; Color is an ARGB value. The password is saved encrypted for the current user.</summary>
     public class ConnectionButton
     {
-        public string DataSource = "", InitialCatalog = "", UserID = "", Password = "";
+        public string DataSource = "", InitialCatalog = "", UserID = "";
+        [XmlIgnore] public string Password = "";
         public bool WindowsAuth = true;
         public int Color;
+
+        public string ProtectedPassword
+        {
+            get { return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Password), null, DataProtectionScope.CurrentUser)); }
+            set { Password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser)); }
+        }
 
         public ConnectionButton Copy()
         {

@@ -58,16 +58,17 @@ public class ConnectionButtonsTests
     public void ButtonsOpenQueryWindowsOnTheirSavedConnections()
     {
         ConnectionButtonsConfig config = new ConnectionButtonsConfig();
-        config.Buttons[1] = new ConnectionButton { DataSource = "sales", InitialCatalog = "Orders", UserID = "clerk", Password = "pw", WindowsAuth = false, Color = Color.Red.ToArgb() };
+        config.Buttons[1] = new ConnectionButton { DataSource = "sales", InitialCatalog = "Orders", UserID = "clerk", Password = "pass-word", WindowsAuth = false, Color = Color.Red.ToArgb() };
         config.Buttons[2] = new ConnectionButton { DataSource = "hr", InitialCatalog = "Staff" };
         config.Save();
+        Assert.DoesNotContain("pass-word", File.ReadAllText(Path.Combine(ConnectionButtonsConfig.Folder, "ConnectionButtons.xml")));
         ssms.Load(new Connect());
 
         Assert.True(ssms.Click("ConnectionButton2"));
         Assert.True(ssms.Click("ConnectionButton3"));
 
         UIConnectionInfo sql = ssms.QueryWindows[0], windows = ssms.QueryWindows[1];
-        Assert.Equal(new object[] { "sales", "Orders", "clerk", "pw", 1, Color.Red.ToArgb().ToString() },
+        Assert.Equal(new object[] { "sales", "Orders", "clerk", "pass-word", 1, Color.Red.ToArgb().ToString() },
             new object[] { sql.ServerName, sql.AdvancedOptions["DATABASE"], sql.UserName, sql.Password, sql.AuthenticationType, sql.AdvancedOptions["CUSTOM_CONNECTION_COLOR"] });
         Assert.Equal(new object[] { "hr", "Staff", "", 0, null },
             new object[] { windows.ServerName, windows.AdvancedOptions["DATABASE"], windows.UserName, windows.AuthenticationType, windows.AdvancedOptions["CUSTOM_CONNECTION_COLOR"] });
