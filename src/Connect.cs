@@ -165,7 +165,7 @@ namespace ConnectionButtons
 			{
                 if (commandName.Contains("ConnectionButtons"))
 				{
-					status = (vsCommandStatus)vsCommandStatus.vsCommandStatusSupported|vsCommandStatus.vsCommandStatusEnabled;
+					status = vsCommandStatus.vsCommandStatusSupported|vsCommandStatus.vsCommandStatusEnabled;
 				}
 			}
 		}
