@@ -252,14 +252,10 @@ namespace ConnectionButtons
         }
         private void OpenNewConnection(int buttonIndex)
         {
-            string connStr;
-            Color c;
             try
             {
-                connStr = GetConnStringFromConfig(buttonIndex);
-                UIConnectionInfo ci = GetUIConnectionInfoFromConnectionString(connStr, new Microsoft.SqlServer.Management.UI.ConnectionDlg.SqlServerType());
-                c = GetColorFromConfig(buttonIndex);
-                SetCustomConnectionColor(ci, c);
+                UIConnectionInfo ci = GetUIConnectionInfoFromConnectionString(GetConnStringFromConfig(buttonIndex), new Microsoft.SqlServer.Management.UI.ConnectionDlg.SqlServerType());
+                SetCustomConnectionColor(ci, GetColorFromConfig(buttonIndex));
 
                 if (string.IsNullOrEmpty(ci.ServerName))
                 {
